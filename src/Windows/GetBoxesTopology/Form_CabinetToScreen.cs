@@ -179,7 +179,7 @@ namespace Nova.Windows.GetBoxesTopology
             InitLanguageMenu(ToolStripMenuItem_language, SysData.language);
 
             MultiLanguageUtils.UpdateLanguage(sLanResFile, this);
-            MultiLanguageUtils.ReadLanguageResource(sLanResFile, "Form_CabinetToScreen_String", ref _infoTable);
+            MultiLanguageUtils.ReadLanguageResource(sLanResFile, "Form_CabinetToScreen_String", out _infoTable);
             LoadLanguage();
 
             UpdateFont(_font);
@@ -437,7 +437,7 @@ namespace Nova.Windows.GetBoxesTopology
                 CustomMessageBox.WindowFont = _font;
                 MultiLanguageUtils.UpdateLanguage(langResFile, this);
 
-                MultiLanguageUtils.ReadLanguageResource(langResFile, "Form_CabinetToScreen_String", ref _infoTable);
+                MultiLanguageUtils.ReadLanguageResource(langResFile, "Form_CabinetToScreen_String", out _infoTable);
                 LoadLanguage();
 
                 UpdateFont(_font);
@@ -723,6 +723,21 @@ namespace Nova.Windows.GetBoxesTopology
             // This runs on the worker thread. CloseProcessingText marshals the close onto the UI
             // thread, and that ends the wait in button_Browser_Click.
             CloseProcessingText();
+        }
+
+        /// <summary>
+        /// 读取一个数据库中的箱体信息
+        /// </summary>
+        /// <param name="path"></param>
+        /// <param name="cabinetInfo"></param>
+        private CabinetDBOperateResType GetOneDBInfo(string path, out CabinetInfo cabinetInfo)
+        {
+            cabinetInfo = new CabinetInfo();
+            cabinetInfo.Type = EnumFileType.LEVEL;
+            Dictionary<string, OneCabinetInfo> cabinets;
+            CabinetDBOperateResType resType = cabinetAccesser.GetAllCabinetSize(path, out cabinets);
+            cabinetInfo.CabinetInfo1 = cabinets;
+            return resType;
         }
 
         private void ToolStripMenuItem_Documents_Click(object sender, EventArgs e)

@@ -38,9 +38,10 @@ namespace Nova.Windows.GetBoxesTopology
             string lan = lanType.Substring(1);
             Nova.Runtime.Serialization.DataAccessor f =
                 new Nova.Runtime.Serialization.DataAccessor(
-                        Nova.Runtime.Serialization.FormatterCreator.CreateFormatter(Nova.Runtime.Serialization.FormatterCreator.FormatType.Binary), SysInfo.StrFileName);
-            // This runs before Application.Run so the main form reads the new language. If the
-            // config cannot be loaded as SysInfo, nothing is saved.
+                        Nova.Runtime.Serialization.FormatterCreator.CreateFormatter(Nova.Runtime.Serialization.FormatterCreator.FormatType.Xml), SysInfo.StrFileName);
+            // This runs before Application.Run so the main form reads the new language. The Xml
+            // formatter is the one the main form saves the config with. If the config cannot be
+            // loaded as SysInfo, nothing is saved.
             SysInfo s = f.LoadInfo() as SysInfo;
             if (s != null)
             {

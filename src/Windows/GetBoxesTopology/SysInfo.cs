@@ -14,7 +14,7 @@ namespace Nova.Windows.GetBoxesTopology
         public static string StrFileName = Application.StartupPath + "\\SysConfig.bin";
 
         /// <summary>
-        /// Stored with the binary formatter, so renaming or retyping this field affects loading of
+        /// Stored with the Xml formatter, so renaming or retyping this field affects loading of
         /// saved configs.
         /// </summary>
         public string language = "zh-CN";  // 没有读到就是中文

@@ -1,0 +1,33 @@
+using System.IO;
+using System.Xml.Serialization;
+
+namespace Nova.Cabinet.ProjectManage
+{
+    /// <summary>
+    /// 工程文件为ProjectInfo的XML序列化
+    /// </summary>
+    public class ProjectFile
+    {
+        /// <summary>
+        /// 打开工程文件，文件不存在或无法读取时返回null
+        /// </summary>
+        public ProjectInfo OpenProjectFile(string path)
+        {
+            if (!File.Exists(path))
+            {
+                return null;
+            }
+            try
+            {
+                using (FileStream stream = File.OpenRead(path))
+                {
+                    return (ProjectInfo)new XmlSerializer(typeof(ProjectInfo)).Deserialize(stream);
+                }
+            }
+            catch (System.Exception)
+            {
+                return null;
+            }
+        }
+    }
+}
