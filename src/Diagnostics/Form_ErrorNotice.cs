@@ -29,11 +29,11 @@ namespace Nova.Diagnostics
             textBox_Info.ScrollBars = ScrollBars.Vertical;
             textBox_Info.SetBounds(12, 12, 456, 200);
             button_Continue.Name = "button_Continue";
-            button_Continue.SetBounds(300, 222, 80, 28);
+            button_Continue.SetBounds(256, 222, 100, 28);
             button_Continue.DialogResult = DialogResult.OK;
             button_Exit.Name = "button_Exit";
             button_Exit.Text = "退出(Exit)";
-            button_Exit.SetBounds(388, 222, 80, 28);
+            button_Exit.SetBounds(368, 222, 100, 28);
             button_Exit.DialogResult = DialogResult.Abort;
 
             this.Text = "错误(Error)";
