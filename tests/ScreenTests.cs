@@ -1,0 +1,113 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Nova.Control;
+using Nova.Database;
+using Nova.Resource.Language;
+using Nova.Windows.GetBoxesTopology;
+using Xunit;
+
+public class ScreenTests
+{
+    static OneConvertInfo Cabinet(string file, string id, long rows, long cols)
+    {
+        return new OneConvertInfo { FilePath = file, CabinetID = id, PixelRows = rows, PixelCols = cols };
+    }
+
+    static OneConvertInfo Blank(long rows, long cols)
+    {
+        return new OneConvertInfo { IsBlank = true, PixelRows = rows, PixelCols = cols };
+    }
+
+    static Func<Form, bool> SetId(string id)
+    {
+        return Gui.On<Form_SetCabinetID>(f =>
+        {
+            Gui.All(f).First(c => c.Name == "textBox_ID").Text = id;
+            Gui.All(f).OfType<Button>().First(b => b.Name == "button_OK").PerformClick();
+        });
+    }
+
+    static Func<Form, bool> SetBlank(int rows, int cols)
+    {
+        return Gui.On<Form_SetCabinetID>(f =>
+        {
+            Gui.All(f).OfType<CheckBox>().First().Checked = true;
+            Gui.All(f).First(c => c.Name == "textBox_BlankRows").Text = rows.ToString();
+            Gui.All(f).First(c => c.Name == "textBox_BlankCols").Text = cols.ToString();
+            Gui.All(f).OfType<Button>().First(b => b.Name == "button_OK").PerformClick();
+        });
+    }
+
+    static List<string> DoubleClick(UI_CabToScreen panel, int row, int col, params Func<Form, bool>[] steps)
+    {
+        return Gui.Answer(() => Gui.Call(panel, "dataGridView_Screen_CellDoubleClick", panel, new DataGridViewCellEventArgs(col, row)), steps);
+    }
+
+    /// <summary>Puts a cabinet's coefficients (counting up from seed) into a screen at a position.</summary>
+    static void Place(byte[] screen, int screenCols, int startRow, int startCol, int rows, int cols, int seed)
+    {
+        for (int r = 0; r < rows; r++)
+            for (int c = 0; c < cols; c++)
+                screen[(startRow + r) * screenCols + startCol + c] = (byte)(seed + r * cols + c);
+    }
+
+    static UI_CabToScreen LoadedPanel(Form_CabinetToScreen form, params string[] files)
+    {
+        Gui.Answer(() => Gui.Call(form, "button_Browser_Click", form, EventArgs.Empty), Gui.ChooseFiles(files));
+        return Gui.Get<UI_CabToScreen>(form, "uI_CabToScreen1");
+    }
+
+    [Fact]
+    public void ALaidOutScreenWithARepeatedIdAndABlankConvertsToOneFile()
+    {
+        string dir = Gui.NewFolder();
+        string a = Gui.CabinetDb(dir, "a.db", "A1", 2, 3, 10, "S", 2, 3, 50);
+        string b = Gui.CabinetDb(dir, "b.db", "B1", 3, 3, 100, "S", 2, 3, 150);
+        string output = Path.Combine(dir, "Full.db");
+        Gui.Run(() =>
+        {
+            Form_CabinetToScreen form = Gui.ShowMain();
+            UI_CabToScreen panel = LoadedPanel(form, a, b);
+            Gui.All(panel).First(c => c.Name == "textBox_Rows").Text = "2";
+            Gui.All(panel).First(c => c.Name == "textBox_Cols").Text = "3";
+            Gui.Call(panel, "button_SetScreen_Click", panel, EventArgs.Empty);
+
+            DoubleClick(panel, 0, 0, SetId("A1"));
+            DoubleClick(panel, 0, 1, SetId("S"), Gui.On<Form_Repeat>(f =>
+            {
+                ListBox list = Gui.All(f).OfType<ListBox>().First();
+                Assert.Equal(new[] { a, b }, list.Items.Cast<string>());
+                list.SelectedIndex = 1;
+                Gui.All(f).OfType<Button>().First(x => x.Name == "button_OK").PerformClick();
+            }));
+            Assert.Equal(new[] { "留空行数为 0 ,留空列数为 0?" }, DoubleClick(panel, 0, 2, SetBlank(0, 0), Gui.Reply(DialogResult.Yes)));
+            DoubleClick(panel, 1, 0, SetId("B1"));
+            DoubleClick(panel, 1, 1, SetId("A1"));
+            Assert.Equal(new[] { "第2行第3列的位置尚未设置！" }, Gui.Answer(() => Gui.Call(panel, "button_Convert_Click", panel, EventArgs.Empty),
+                Gui.Reply(DialogResult.OK)));
+            DoubleClick(panel, 1, 2, SetId("B1"));
+
+            DataGridView grid = Gui.All(panel).OfType<DataGridView>().First();
+            Assert.Equal("留空 0x0", grid.Rows[0].Cells[2].Value);
+            Assert.Equal(new[] { "转换成功！" }, Gui.Answer(() => Gui.Call(panel, "button_Convert_Click", panel, EventArgs.Empty),
+                Gui.ChooseFiles(output), Gui.Reply(DialogResult.OK)));
+            Gui.CloseMain(form);
+        });
+
+        var screen = Gui.ReadScreen(output);
+        byte[] expected = new byte[5 * 9];
+        Place(expected, 9, 0, 0, 2, 3, 10);   // A1
+        Place(expected, 9, 0, 3, 2, 3, 150);  // S from b.db
+        Place(expected, 9, 2, 0, 3, 3, 100);  // B1
+        Place(expected, 9, 2, 3, 2, 3, 10);   // A1
+        Place(expected, 9, 2, 6, 3, 3, 100);  // B1 below the blank
+        Assert.Equal("Full", screen.Item1);
+        Assert.Equal(5, screen.Item2);
+        Assert.Equal(9, screen.Item3);
+        Assert.Equal(expected, screen.Item4);
+    }
+}
