@@ -110,4 +110,103 @@ public class ScreenTests
         Assert.Equal(9, screen.Item3);
         Assert.Equal(expected, screen.Item4);
     }
+
+    [Fact]
+    public void SetCabinetRefusesAnEmptyOrUnknownIdAndBlanksOfOneZeroSideOrZeroAtTheTopLeft()
+    {
+        string dir = Gui.NewFolder();
+        string a = Gui.CabinetDb(dir, "a.db", "A1", 2, 3, 10);
+        Gui.Run(() =>
+        {
+            Form_CabinetToScreen form = Gui.ShowMain();
+            UI_CabToScreen panel = LoadedPanel(form, a);
+            Gui.Call(panel, "button_SetScreen_Click", panel, EventArgs.Empty);
+
+            List<string> messages = DoubleClick(panel, 0, 0,
+                SetId(" "), Gui.Reply(DialogResult.OK),
+                SetId("A2"), Gui.Reply(DialogResult.OK),
+                SetBlank(0, 3), Gui.Reply(DialogResult.OK),
+                SetBlank(2, 0), Gui.Reply(DialogResult.OK),
+                SetBlank(0, 0), Gui.Reply(DialogResult.OK),
+                Gui.On<Form_SetCabinetID>(f => Gui.All(f).OfType<Button>().First(b => b.Name == "button_Cancel").PerformClick()));
+            Assert.Equal(new[] { "请输入箱体ID！", "该箱体不存在！", "留空位置的行数与列数不合理，请重新设置！",
+                "留空位置的行数与列数不合理，请重新设置！", "左上角的第一个箱体不允许留空行数和列数为0！" }, messages);
+            Assert.Null(Gui.All(panel).OfType<DataGridView>().First().Rows[0].Cells[0].Tag);
+            Gui.CloseMain(form);
+        });
+    }
+
+    [Fact]
+    public void LayoutAddsSizesAlongRowsAndColumnsAndAZeroBlankTakesThePositionBefore()
+    {
+        OneConvertInfo[,] screen =
+        {
+            { Cabinet("a", "A", 4, 5), Blank(0, 0), Cabinet("a", "B", 2, 2) },
+            { Blank(0, 0), Blank(3, 1), Cabinet("a", "C", 1, 6) },
+        };
+        UI_CabToScreen.ComputeLayout(screen);
+        Func<OneConvertInfo, long[]> bounds = i => new[] { i.StartRow, i.StartCol, i.EndRow, i.EndCol };
+        Assert.Equal(new long[] { 0, 0, 3, 4 }, bounds(screen[0, 0]));
+        Assert.Equal(new long[] { 0, 5, 3, 9 }, bounds(screen[0, 1]));   // as A, left of it
+        Assert.Equal(new long[] { 0, 10, 1, 11 }, bounds(screen[0, 2]));
+        Assert.Equal(new long[] { 4, 0, 7, 4 }, bounds(screen[1, 0]));   // first column: as A, above it
+        Assert.Equal(new long[] { 4, 5, 6, 5 }, bounds(screen[1, 1]));
+        Assert.Equal(new long[] { 2, 6, 2, 11 }, bounds(screen[1, 2]));
+    }
+
+    [Fact]
+    public void ConversionCopiesEachCabinetIntoItsRectangleAndLeavesBlanksZero()
+    {
+        string dir = Gui.NewFolder();
+        string a = Gui.CabinetDb(dir, "a.db", "A", 2, 2, 1, "B", 1, 2, 7);
+        OneConvertInfo[,] screen = { { Cabinet(a, "A", 2, 2), Blank(2, 1), Cabinet(a, "B", 1, 2) } };
+        UI_CabToScreen.ComputeLayout(screen);
+        string output = Path.Combine(dir, "Out.db");
+
+        Assert.Equal(CabinetDBOperateResType.OperateSuccessful, new CabinetScreenAccessor().ConvertToScreen(screen.Cast<OneConvertInfo>().ToList(), output));
+        var file = Gui.ReadScreen(output);
+        Assert.Equal(2, file.Item2);
+        Assert.Equal(5, file.Item3);
+        Assert.Equal(new byte[] { 1, 2, 0, 7, 8, 3, 4, 0, 0, 0 }, file.Item4);
+
+        screen[0, 2].CabinetID = "Z";
+        Assert.NotEqual(CabinetDBOperateResType.OperateSuccessful, new CabinetScreenAccessor().ConvertToScreen(screen.Cast<OneConvertInfo>().ToList(), output));
+    }
+
+    [Fact]
+    public void NumberBoxesTakeDecimalsOnlyUpToTheirCapacity()
+    {
+        Func<FloatNumberTextbox, string, char, bool> refused = (box, text, key) =>
+        {
+            box.Text = text;
+            box.SelectionStart = text.Length;
+            KeyPressEventArgs e = new KeyPressEventArgs(key);
+            Gui.Call(box, "OnKeyPress", e);
+            return e.Handled;
+        };
+        FloatNumberTextbox whole = new FloatNumberTextbox();
+        FloatNumberTextbox two = new FloatNumberTextbox { DecimalDigitCapacity = 2 };
+        Assert.False(refused(whole, "1", '5'));
+        Assert.True(refused(whole, "1", '.'));
+        Assert.True(refused(whole, "1", 'a'));
+        Assert.False(refused(whole, "1", '\b'));
+        Assert.False(refused(two, "1", '.'));
+        Assert.True(refused(two, "1.", '.'));
+        Assert.False(refused(two, "1.2", '3'));
+        Assert.True(refused(two, "1.23", '4'));
+    }
+
+    [Fact]
+    public void AMissingLanguageFileChangesNothingAndGivesAnEmptyTable()
+    {
+        Hashtable table;
+        MultiLanguageUtils.ReadLanguageResource("/nonexistent/x.resources", "Form_CabinetToScreen_String", out table);
+        Assert.Empty(table);
+        MultiLanguageUtils.ReadLanguageResource(Gui.English, "Form_SetCabinetID_String", out table);
+        Assert.Equal("Please enter a cabinet ID!", table["str_inputid"]);
+        Assert.Equal("Blank rows: ", table["str_confirmrows"]);
+        Label label = new Label { Name = "label_ID", Text = "箱体ID" };
+        MultiLanguageUtils.UpdateLanguage("", label);
+        Assert.Equal("箱体ID", label.Text);
+    }
 }
