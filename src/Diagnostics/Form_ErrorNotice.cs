@@ -47,11 +47,18 @@ namespace Nova.Diagnostics
             this.Controls.Add(textBox_Info);
             this.Controls.Add(button_Continue);
             this.Controls.Add(button_Exit);
-            this.Load += new EventHandler(Form_ErrorNotice_Load);
+            this.VisibleChanged += new EventHandler(Form_ErrorNotice_VisibleChanged);
         }
 
-        private void Form_ErrorNotice_Load(object sender, EventArgs e)
+        /// <summary>
+        /// 每次显示时按当前信息填写（同一个提示框可多次显示）
+        /// </summary>
+        private void Form_ErrorNotice_VisibleChanged(object sender, EventArgs e)
         {
+            if (!this.Visible)
+            {
+                return;
+            }
             this.Text = SoftwareName + " " + SoftVersion;
             textBox_Info.Text = SoftwareName + " " + SoftVersion + Environment.NewLine
                 + "程序发生错误(An error occurred)：" + Environment.NewLine + ExceptionMsg + Environment.NewLine + Environment.NewLine
