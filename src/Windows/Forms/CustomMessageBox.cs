@@ -68,9 +68,12 @@ namespace Nova.Windows.Forms
                     button.Text = ButtonText(strings, results[i]);
                     button.SetBounds(width - (results.Length - i) * 86 - 6, buttonTop, 80, 28);
                     box.Controls.Add(button);
+                    if (i == 0)
+                    {
+                        box.AcceptButton = button;
+                    }
+                    box.CancelButton = button;
                 }
-                box.AcceptButton = (IButtonControl)box.Controls[box.Controls.Count - results.Length];
-                box.CancelButton = (IButtonControl)box.Controls[box.Controls.Count - 1];
                 return box.ShowDialog(owner);
             }
         }
