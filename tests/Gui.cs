@@ -57,6 +57,9 @@ static class Gui
         Exception error = null;
         Thread thread = new Thread(() => { try { body(); } catch (Exception e) { error = e; } });
         thread.SetApartmentState(ApartmentState.STA);
+        // The tests are written against the built-in Chinese texts that a neutral OS UI culture
+        // starts with; the machine's own locale would pick another language on a first start.
+        thread.CurrentUICulture = System.Globalization.CultureInfo.InvariantCulture;
         thread.Start();
         if (!thread.Join(120000)) throw new TimeoutException("UI thread did not finish");
         if (error != null) ExceptionDispatchInfo.Capture(error).Throw();

@@ -48,13 +48,13 @@ namespace Nova.Windows.Forms
                     left = 56;
                 }
 
+                // The label takes the measured size and wraps inside it (AutoSize does not wrap under Mono).
+                Size textSize = TextRenderer.MeasureText(text, WindowFont, new Size(400, 0), TextFormatFlags.WordBreak);
                 Label label = new Label();
                 label.Text = text;
-                label.AutoSize = true;
-                label.MaximumSize = new Size(400, 0);
+                label.Size = textSize;
                 label.Location = new Point(left, 20);
                 box.Controls.Add(label);
-                Size textSize = TextRenderer.MeasureText(text, WindowFont, new Size(400, 0), TextFormatFlags.WordBreak);
 
                 DialogResult[] results = buttons == MessageBoxButtons.YesNo ? new[] { DialogResult.Yes, DialogResult.No }
                     : new[] { DialogResult.OK };
