@@ -31,7 +31,7 @@ public class ScreenTests
         });
     }
 
-    static Func<Form, bool> SetBlank(int rows, int cols)
+    static Func<Form, bool> SetBlank(object rows, object cols)
     {
         return Gui.On<Form_SetCabinetID>(f =>
         {
@@ -112,7 +112,7 @@ public class ScreenTests
     }
 
     [Fact]
-    public void SetCabinetRefusesAnEmptyOrUnknownIdAndBlanksOfOneZeroSideOrZeroAtTheTopLeft()
+    public void SetCabinetRefusesAnEmptyOrUnknownIdAndBlanksOfAnEmptyCountOneZeroSideOrZeroAtTheTopLeft()
     {
         string dir = Gui.NewFolder();
         string a = Gui.CabinetDb(dir, "a.db", "A1", 2, 3, 10);
@@ -125,11 +125,12 @@ public class ScreenTests
             List<string> messages = DoubleClick(panel, 0, 0,
                 SetId(" "), Gui.Reply(DialogResult.OK),
                 SetId("A2"), Gui.Reply(DialogResult.OK),
+                SetBlank("", 3), Gui.Reply(DialogResult.OK),
                 SetBlank(0, 3), Gui.Reply(DialogResult.OK),
                 SetBlank(2, 0), Gui.Reply(DialogResult.OK),
                 SetBlank(0, 0), Gui.Reply(DialogResult.OK),
                 Gui.On<Form_SetCabinetID>(f => Gui.All(f).OfType<Button>().First(b => b.Name == "button_Cancel").PerformClick()));
-            Assert.Equal(new[] { "请输入箱体ID！", "该箱体不存在！", "留空位置的行数与列数不合理，请重新设置！",
+            Assert.Equal(new[] { "请输入箱体ID！", "该箱体不存在！", "留空位置的行数与列数不合理，请重新设置！", "留空位置的行数与列数不合理，请重新设置！",
                 "留空位置的行数与列数不合理，请重新设置！", "左上角的第一个箱体不允许留空行数和列数为0！" }, messages);
             Assert.Null(Gui.All(panel).OfType<DataGridView>().First().Rows[0].Cells[0].Tag);
             Gui.CloseMain(form);

@@ -90,6 +90,7 @@ namespace Nova.Windows.GetBoxesTopology
             ErrorNoticeDlg.bAlert = isAlert;
             ErrorNoticeDlg.ExceptionMsg = ExceptionMsg;
             ErrorNoticeDlg.SoftwareName = this.Text;
+            ErrorNoticeDlg.RecipientEmailList.Clear();
             ErrorNoticeDlg.RecipientEmailList.Add("report1@mail.example");
             ErrorNoticeDlg.RecipientEmailList.Add("report2@mail.example");
             ErrorNoticeDlg.SoftVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -161,7 +162,7 @@ namespace Nova.Windows.GetBoxesTopology
                     SysData.language = "en";
                     sLanResFile = Path.Combine(Application.StartupPath, "lang\\Form_CabinetToScreen.en.resources");
                 }
-                else if (CultureInfo.CurrentUICulture.EnglishName.ToLower().Contains("ru"))
+                else if (CultureInfo.CurrentUICulture.EnglishName.ToLower().Contains("russian"))
                 {
                     SysData.language = "ru";
                     _font = new Font("Tahoma", 8.5F);
@@ -273,21 +274,26 @@ namespace Nova.Windows.GetBoxesTopology
                 {
                     ProjectFile project = new ProjectFile();
                     ProjectInfo projectInfo = project.OpenProjectFile(filePath);
-                    // When the project file can no longer be opened or lists no databases, its row
-                    // stays in the grid. Its databases also stay in the dictionary.
+                    // When the project file can no longer be opened or lists no databases, its
+                    // databases cannot be named, so every loaded database is checked below.
                     if (projectInfo == null || projectInfo.DataBaseFiles == null || projectInfo.DataBaseFiles.Length == 0)
                     {
-                        continue;
+                        projectInfo = new ProjectInfo();
+                        projectInfo.DataBaseFiles = _filePathsExist.ToArray();
                     }
-                    // A project removes every database it references, even one that was loaded on
-                    // its own and is still listed as a separate row.
+                    // A project removes the databases it references, except one that another row
+                    // still loads, on its own or through another project.
                     for (int j = 0; j < projectInfo.DataBaseFiles.Length; j++)
                     {
+                        if (IsLoadedByOtherRow(projectInfo.DataBaseFiles[j], filePath))
+                        {
+                            continue;
+                        }
                         _cabinetInfoFileDic.Remove(projectInfo.DataBaseFiles[j]);
                         _filePathsExist.Remove(projectInfo.DataBaseFiles[j]);
                     }
                 }
-                else
+                else if (!IsLoadedByOtherRow(filePath, filePath))
                 {
                     _cabinetInfoFileDic.Remove(filePath);
                     _filePathsExist.Remove(filePath);
@@ -307,6 +313,33 @@ namespace Nova.Windows.GetBoxesTopology
                 this.uI_CabToScreen1.Enabled = false;
                 this.uI_CabToScreen1.ClearAllInfo();
             }
+        }
+
+        /// <summary>
+        /// 数据库是否仍由被删除行以外的行载入(单独载入或由工程文件载入)
+        /// </summary>
+        private bool IsLoadedByOtherRow(string dbPath, string deletedPath)
+        {
+            foreach (string shown in _textBoxShow)
+            {
+                if (shown == deletedPath)
+                {
+                    continue;
+                }
+                if (shown == dbPath)
+                {
+                    return true;
+                }
+                if (Path.GetExtension(shown).ToLower() == ".NCPro".ToLower())
+                {
+                    ProjectInfo project = new ProjectFile().OpenProjectFile(shown);
+                    if (project != null && project.DataBaseFiles != null && Array.IndexOf(project.DataBaseFiles, dbPath) >= 0)
+                    {
+                        return true;
+                    }
+                }
+            }
+            return false;
         }
 
         private void button1_Click(object sender, EventArgs e)

@@ -226,11 +226,14 @@ namespace Nova.Windows.GetBoxesTopology
             if (checkBox1.Checked)
             {
                 // These fields are written before validation, so a rejected entry still leaves
-                // them holding the typed values.
+                // them holding the values parsed so far (0 for a count that is not a number).
                 _isSetBlank = true;
-                // int.Parse throws on empty or non-integer text.
-                _blankRows = int.Parse(textBox_BlankRows.Text);
-                _blankCols = int.Parse(textBox_BlankCols.Text);
+                // An empty or non-integer count is refused like an unreasonable one.
+                if (!int.TryParse(textBox_BlankRows.Text, out _blankRows) || !int.TryParse(textBox_BlankCols.Text, out _blankCols))
+                {
+                    Nova.Windows.Forms.CustomMessageBox.ShowTopMostCustomMessageBox(this, str_BlankError, str_title, MessageBoxButtons.OK, Nova.Windows.Forms.MessageBoxIconType.Exclamation);
+                    return;
+                }
 
                 //检查留空的数值是否正确
                 if (_blankRows == 0 && _blankCols != 0 )
@@ -312,7 +315,9 @@ namespace Nova.Windows.GetBoxesTopology
                         ff.TextShow = _textShowList;
                         ff.StartPosition = FormStartPosition.CenterParent;
                         //打开窗口
-                        if (ff.ShowDialog() == DialogResult.OK)
+                        DialogResult result = ff.ShowDialog();
+                        ff.Dispose();
+                        if (result == DialogResult.OK)
                         {
                             _filePath = ff.FilePath;
                         }

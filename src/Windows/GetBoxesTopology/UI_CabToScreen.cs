@@ -167,7 +167,9 @@ namespace Nova.Windows.GetBoxesTopology
                 setCabinet.BlankCols = current.IsBlank ? (int)current.PixelCols : 0;
             }
             setCabinet.StartPosition = FormStartPosition.CenterParent;
-            if (setCabinet.ShowDialog(this) != DialogResult.OK)
+            DialogResult result = setCabinet.ShowDialog(this);
+            setCabinet.Dispose();
+            if (result != DialogResult.OK)
             {
                 return;
             }
