@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Xml.Serialization;
 
@@ -28,6 +29,26 @@ namespace Nova.Cabinet.ProjectManage
             {
                 return null;
             }
+        }
+
+        /// <summary>
+        /// 路径中第一个列出该数据库的工程文件(跳过exceptPath)，没有时返回null
+        /// </summary>
+        public string FindProjectListing(IEnumerable<string> paths, string dbPath, string exceptPath)
+        {
+            foreach (string path in paths)
+            {
+                if (path == exceptPath || Path.GetExtension(path).ToLower() != ".ncpro")
+                {
+                    continue;
+                }
+                ProjectInfo project = OpenProjectFile(path);
+                if (project != null && project.DataBaseFiles != null && System.Array.IndexOf(project.DataBaseFiles, dbPath) >= 0)
+                {
+                    return path;
+                }
+            }
+            return null;
         }
     }
 }

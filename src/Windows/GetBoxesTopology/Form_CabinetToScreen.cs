@@ -320,26 +320,8 @@ namespace Nova.Windows.GetBoxesTopology
         /// </summary>
         private bool IsLoadedByOtherRow(string dbPath, string deletedPath)
         {
-            foreach (string shown in _textBoxShow)
-            {
-                if (shown == deletedPath)
-                {
-                    continue;
-                }
-                if (shown == dbPath)
-                {
-                    return true;
-                }
-                if (Path.GetExtension(shown).ToLower() == ".NCPro".ToLower())
-                {
-                    ProjectInfo project = new ProjectFile().OpenProjectFile(shown);
-                    if (project != null && project.DataBaseFiles != null && Array.IndexOf(project.DataBaseFiles, dbPath) >= 0)
-                    {
-                        return true;
-                    }
-                }
-            }
-            return false;
+            return (dbPath != deletedPath && _textBoxShow.Contains(dbPath))
+                || new ProjectFile().FindProjectListing(_textBoxShow, dbPath, deletedPath) != null;
         }
 
         private void button1_Click(object sender, EventArgs e)

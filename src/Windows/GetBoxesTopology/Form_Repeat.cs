@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using System.Windows.Forms;
 using Nova.Cabinet.ProjectManage;
 
@@ -56,18 +55,8 @@ namespace Nova.Windows.GetBoxesTopology
             {
                 return "";
             }
-            foreach (string shown in TextShow)
-            {
-                if (Path.GetExtension(shown).ToLower() == ".ncpro")
-                {
-                    ProjectInfo project = new ProjectFile().OpenProjectFile(shown);
-                    if (project != null && project.DataBaseFiles != null && Array.IndexOf(project.DataBaseFiles, dbPath) >= 0)
-                    {
-                        return "  (" + shown + ")";
-                    }
-                }
-            }
-            return "";
+            string project = new ProjectFile().FindProjectListing(TextShow, dbPath, null);
+            return project == null ? "" : "  (" + project + ")";
         }
 
         private void button_OK_Click(object sender, EventArgs e)
