@@ -47,7 +47,7 @@ public class LoadDeleteTests
             Assert.Equal(new[] { project, a, b }, Listed(form));
             Assert.True(Gui.Get<UI_CabToScreen>(form, "uI_CabToScreen1").Enabled);
             Dictionary<string, CabinetInfo> all = Gui.Get<UI_CabToScreen>(form, "uI_CabToScreen1").AllCabinetInfo;
-            Assert.Equal(4, all[Path.Combine(dir, "c.mdb")].CabinetInfo1["C1"].PixelCols);
+            Assert.Equal(4, all[Path.Combine(dir, "c.mdb")].Cabinets["C1"].PixelCols);
             Assert.Equal(3, all.Count);
             Gui.CloseMain(form);
         });

@@ -35,7 +35,7 @@ namespace Nova.Windows.GetBoxesTopology
         /// separate entries; adding a duplicate key throws. The setter swaps the whole dictionary
         /// and accepts null.
         /// </summary>
-        private Dictionary<string, OneCabinetInfo> _cabinetInfo = new Dictionary<string, OneCabinetInfo>();
+        private Dictionary<string, OneCabinetInfo> _cabinets = new Dictionary<string, OneCabinetInfo>();
 
         /// <summary>
         /// A single file type shared by every cabinet in the dictionary.
@@ -49,11 +49,11 @@ namespace Nova.Windows.GetBoxesTopology
             set { type = value; }
         }
 
-        public Dictionary<string, OneCabinetInfo> CabinetInfo1
+        public Dictionary<string, OneCabinetInfo> Cabinets
         {
-            get { return _cabinetInfo; }
+            get { return _cabinets; }
 
-            set { _cabinetInfo = value; }
+            set { _cabinets = value; }
         }
     }
 

@@ -751,7 +751,7 @@ namespace Nova.Windows.GetBoxesTopology
             cabinetInfo.Type = EnumFileType.LEVEL;
             Dictionary<string, OneCabinetInfo> cabinets;
             CabinetDBOperateResType resType = cabinetAccesser.GetAllCabinetSize(path, out cabinets);
-            cabinetInfo.CabinetInfo1 = cabinets;
+            cabinetInfo.Cabinets = cabinets;
             return resType;
         }
 

@@ -285,7 +285,7 @@ namespace Nova.Windows.GetBoxesTopology
                 // resolved below.
                 foreach (string fileName in _allCabinetInfo.Keys)
                 {
-                    if (_allCabinetInfo[fileName].CabinetInfo1.ContainsKey(cabinetName))
+                    if (_allCabinetInfo[fileName].Cabinets.ContainsKey(cabinetName))
                     {
                         fileNameList.Add(fileName);
                     }

@@ -187,8 +187,8 @@ namespace Nova.Windows.GetBoxesTopology
                 info.CabinetID = setCabinet.CabinetName;
                 info.FilePath = setCabinet.FilePath;
                 info.FileType = cabinetInfo.Type;
-                info.PixelRows = cabinetInfo.CabinetInfo1[info.CabinetID].PixelRows;
-                info.PixelCols = cabinetInfo.CabinetInfo1[info.CabinetID].PixelCols;
+                info.PixelRows = cabinetInfo.Cabinets[info.CabinetID].PixelRows;
+                info.PixelCols = cabinetInfo.Cabinets[info.CabinetID].PixelCols;
             }
             cell.Tag = info;
             RefreshCells();
