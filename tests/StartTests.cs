@@ -22,7 +22,7 @@ public class StartTests
         {
             Form_CabinetToScreen form = Gui.ShowMain();
             ToolStripMenuItem menu = Gui.Get<ToolStripMenuItem>(form, "ToolStripMenuItem_language");
-            Assert.Equal(new[] { "English(en)", SysInfo.DEFAULT_lANGUAGE }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            Assert.Equal(new[] { "English(en)", SysInfo.DEFAULT_LANGUAGE }, menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
             Assert.Equal("Browser", BrowseText(form));
 
             menu.DropDownItems[0].PerformClick();

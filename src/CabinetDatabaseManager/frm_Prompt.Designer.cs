@@ -77,7 +77,7 @@ namespace Nova.CabinetDatabaseManager
             this.MinimizeBox = false;
             this.Name = "frm_Prompt";
             this.Text = "提示信息";
-            this.Load += new System.EventHandler(this.frm__Prompt_Load);
+            this.Load += new System.EventHandler(this.frm_Prompt_Load);
             this.ResumeLayout(false);
         }
 

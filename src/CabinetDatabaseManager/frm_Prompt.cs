@@ -64,7 +64,7 @@ namespace Nova.CabinetDatabaseManager
         /// Fonts are applied first, then the translated strings are loaded, and only then are the
         /// label and column filled from those strings.
         /// </summary>
-        private void frm__Prompt_Load(object sender, EventArgs e)
+        private void frm_Prompt_Load(object sender, EventArgs e)
         {
             Font font = new Font("Tahoma", 8.5F);
             if (_languageFile.Contains("ru"))

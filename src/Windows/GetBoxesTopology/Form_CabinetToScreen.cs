@@ -26,7 +26,7 @@ namespace Nova.Windows.GetBoxesTopology
 	public partial class Form_CabinetToScreen : Form
 	{
         string sLanResFile = "";
-        ICabinetScreenAccessor cabinetAccesser = new CabinetScreenAccessor();
+        ICabinetScreenAccessor cabinetAccessor = new CabinetScreenAccessor();
         Dictionary<string, CabinetInfo> _cabinetInfoFileDic = new Dictionary<string, CabinetInfo>();
 		string langResFile = "";
         private List<string> _filePathsExist = new List<string>();
@@ -418,7 +418,7 @@ namespace Nova.Windows.GetBoxesTopology
             string sText = (sender as ToolStripMenuItem).Text;
             // Choosing the default language item only records the choice. Nothing is saved, no
             // resource file is loaded and the font is unchanged.
-            if (sText == SysInfo.DEFAULT_lANGUAGE)
+            if (sText == SysInfo.DEFAULT_LANGUAGE)
             {
                 SysData.language = sText;
                 return;
@@ -525,7 +525,7 @@ namespace Nova.Windows.GetBoxesTopology
             if (existCurLan == false)            //语言文件中不存在保存的当前语言选项，则添加缺省语言选项
             {
                 //添加缺省中文语言
-                curMenu = new ToolStripMenuItem(SysInfo.DEFAULT_lANGUAGE);
+                curMenu = new ToolStripMenuItem(SysInfo.DEFAULT_LANGUAGE);
                 curMenu.CheckOnClick = true;
                 curMenu.Click += new EventHandler(newCultureItem_Click);
                 langMenu.DropDownItems.Add(curMenu);
@@ -750,7 +750,7 @@ namespace Nova.Windows.GetBoxesTopology
             cabinetInfo = new CabinetInfo();
             cabinetInfo.Type = EnumFileType.LEVEL;
             Dictionary<string, OneCabinetInfo> cabinets;
-            CabinetDBOperateResType resType = cabinetAccesser.GetAllCabinetSize(path, out cabinets);
+            CabinetDBOperateResType resType = cabinetAccessor.GetAllCabinetSize(path, out cabinets);
             cabinetInfo.Cabinets = cabinets;
             return resType;
         }

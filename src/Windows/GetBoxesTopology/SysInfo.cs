@@ -10,7 +10,7 @@ namespace Nova.Windows.GetBoxesTopology
     public class SysInfo
     {
         public static readonly string LangPath = Application.StartupPath + "\\Lang\\";
-        public static readonly string DEFAULT_lANGUAGE = "内置中文<built-in Chinese>";
+        public static readonly string DEFAULT_LANGUAGE = "内置中文<built-in Chinese>";
         public static string StrFileName = Application.StartupPath + "\\SysConfig.bin";
 
         /// <summary>
