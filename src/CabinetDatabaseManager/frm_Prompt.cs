@@ -103,13 +103,13 @@ namespace Nova.CabinetDatabaseManager
 
             // This replaces the designer column with a single column that is 1000 px wide. That is
             // far wider than the 543 px list, so long database names are not cut off.
-            System.Windows.Forms.ColumnHeader ss = new System.Windows.Forms.ColumnHeader();
-            ss.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
-            ss.Text = str_DBListCol;
-            ss.Width = 1000;
+            System.Windows.Forms.ColumnHeader column = new System.Windows.Forms.ColumnHeader();
+            column.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
+            column.Text = str_DBListCol;
+            column.Width = 1000;
             listView1.Columns.Clear();
             this.listView1.Columns.AddRange(new System.Windows.Forms.ColumnHeader[]
-            {ss});
+            {column});
 
             listView1.Items.Clear();
             // Details view is needed for the column to take effect.

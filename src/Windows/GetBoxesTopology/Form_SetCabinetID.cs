@@ -306,20 +306,20 @@ namespace Nova.Windows.GetBoxesTopology
                     else
                     {
                         //出现重复
-                        Form_Repeat ff = new Form_Repeat();
+                        Form_Repeat repeatForm = new Form_Repeat();
                         // With several matches the user picks the file. Cancelling keeps this
                         // dialog open and leaves _filePath unchanged.
-                        ff.Lanfile = _langFile;
+                        repeatForm.Lanfile = _langFile;
 
-                        ff.NamePathList = fileNameList;
-                        ff.TextShow = _textShowList;
-                        ff.StartPosition = FormStartPosition.CenterParent;
+                        repeatForm.NamePathList = fileNameList;
+                        repeatForm.TextShow = _textShowList;
+                        repeatForm.StartPosition = FormStartPosition.CenterParent;
                         //打开窗口
-                        DialogResult result = ff.ShowDialog();
-                        ff.Dispose();
+                        DialogResult result = repeatForm.ShowDialog();
+                        repeatForm.Dispose();
                         if (result == DialogResult.OK)
                         {
-                            _filePath = ff.FilePath;
+                            _filePath = repeatForm.FilePath;
                         }
                         else
                         {

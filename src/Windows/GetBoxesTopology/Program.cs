@@ -36,17 +36,17 @@ namespace Nova.Windows.GetBoxesTopology
             // The first character of the value is dropped. For example, "Xab" is saved as "ab". An
             // empty value makes Substring throw.
             string lan = lanType.Substring(1);
-            Nova.Runtime.Serialization.DataAccessor f =
+            Nova.Runtime.Serialization.DataAccessor accessor =
                 new Nova.Runtime.Serialization.DataAccessor(
                         Nova.Runtime.Serialization.FormatterCreator.CreateFormatter(Nova.Runtime.Serialization.FormatterCreator.FormatType.Xml), SysInfo.StrFileName);
             // This runs before Application.Run so the main form reads the new language. The Xml
             // formatter is the one the main form saves the config with. If the config cannot be
             // loaded as SysInfo, nothing is saved.
-            SysInfo s = f.LoadInfo() as SysInfo;
-            if (s != null)
+            SysInfo sysInfo = accessor.LoadInfo() as SysInfo;
+            if (sysInfo != null)
             {
-                s.language = lan;
-                f.SaveInfo(s);
+                sysInfo.language = lan;
+                accessor.SaveInfo(sysInfo);
             }
         }
     }
