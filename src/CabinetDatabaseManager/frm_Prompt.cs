@@ -66,7 +66,7 @@ namespace Nova.CabinetDatabaseManager
         /// </summary>
         private void frm_Prompt_Load(object sender, EventArgs e)
         {
-            Font font = new Font("Tahoma", 8.5F);
+            Font font;
             if (_languageFile.Contains("ru"))
             {
                 font = new Font("Tahoma", 8.5F);

@@ -516,7 +516,7 @@ namespace Nova.Windows.GetBoxesTopology
             }
             catch (Exception e)
             {
-                Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName.ToString() + e.Message);
+                Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName + e.Message);
             }
 
 
@@ -576,7 +576,7 @@ namespace Nova.Windows.GetBoxesTopology
             }
 
             _frmProcessing.IsShowCancelButton = isShowCancelBtn;
-            Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName.ToString() + ">>>ShowProcessingTextDialog>>>>" + processText);
+            Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName + ">>>ShowProcessingTextDialog>>>>" + processText);
             _frmProcessing.ShowProcessTextDialog(this, processText);
 
             // Pumps pending messages so the dialog paints before control returns to the caller.
@@ -613,7 +613,7 @@ namespace Nova.Windows.GetBoxesTopology
             {
                 return;
             }
-            Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName.ToString() + ">>>RefreshProcessText>>>>" + processText);
+            Debug.WriteLine(AppDomain.CurrentDomain.FriendlyName + ">>>RefreshProcessText>>>>" + processText);
        
             _frmProcessing.RefreshText(this, processText);
         }
@@ -757,9 +757,9 @@ namespace Nova.Windows.GetBoxesTopology
 
         private void ToolStripMenuItem_Documents_Click(object sender, EventArgs e)
         {
-            string fileName = Path.Combine(Application.StartupPath, @"Documents\箱体转全屏使用说明书-V2.0.pdf");
-            // The path set above is always replaced here. Any language code containing "zh" gets
-            // the Chinese manual, and every other language gets the English one.
+            string fileName;
+            // Any language code containing "zh" gets the Chinese manual, and every other language
+            // gets the English one.
             if (SysData.language.ToLower().Contains("zh"))
             {
                 fileName = Path.Combine(Application.StartupPath, @"Documents\箱体转全屏使用说明书-V2.0.pdf");

@@ -202,7 +202,7 @@ namespace Nova.Windows.GetBoxesTopology
             // A language file path containing "ru" anywhere gets Tahoma 8.5, and every other path
             // gets 宋体 9. Only direct children of the form are visited, so controls inside panel1
             // are reached only through the panel.
-            Font font = new Font("Tahoma", 8.5F);
+            Font font;
             if (_langFile.Contains("ru"))
             {
                 font = new Font("Tahoma", 8.5F);
